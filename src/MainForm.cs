@@ -1,6 +1,8 @@
 using System;
 using System.IO.Ports;
+using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace IDO211846
@@ -21,12 +23,37 @@ namespace IDO211846
         public bool flg_Connect, flg_CommCompleted;
         public bool flg_CloseWrite = true;//与 chboxWrite 的初始勾选一致
         public byte[] bufData = new byte[0x0670];//对讲机存储器在程序中的副本
+        byte[] bufRecv = new byte[20];//读频应答: 'W' AddrH AddrL 0x10 和 16 字节
         public ReadForm frmRead;
         public WriteForm frmWrite;
 
         public MainForm()
         {
             InitializeComponent();
+            // Mono never raises DataReceived: a background thread raises it through Mono's
+            // own SerialPort.OnDataReceived while bytes wait, so the dialogs' handlers run.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                MethodInfo raise = typeof(SerialPort).GetMethod("OnDataReceived", BindingFlags.NonPublic | BindingFlags.Instance,
+                    null, new Type[] { typeof(SerialDataReceivedEventArgs) }, null);
+                Thread pump = new Thread(delegate ()
+                {
+                    while (!IsDisposed)
+                    {
+                        try
+                        {
+                            if (Comm.IsOpen && Comm.BytesToRead > 0)
+                                raise.Invoke(Comm, new object[] { null });
+                        }
+                        catch (Exception)
+                        {//端口在读写中被关闭
+                        }
+                        Thread.Sleep(5);
+                    }
+                });
+                pump.IsBackground = true;
+                pump.Start();
+            }
         }
 
         private void MainForm_Load(object sender, EventArgs e)
@@ -97,8 +124,76 @@ namespace IDO211846
             txtData.Text = sb.ToString();
         }
 
+        /// <summary>
+        /// The link after the dialogs' handshake: each block of 16 bytes from AddrH:AddrL is read
+        /// ('R' AddrH AddrL 0x10) or written ('W' AddrH AddrL 0x10 and the bytes) until the end of
+        /// the memory, then 'E' ends the link.
+        /// </summary>
         public void Comm_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
+            while (!flg_CommCompleted && Comm.IsOpen && Comm.BytesToRead > 0)
+            {
+                if (flg_Connect)
+                {//等待对讲机应答 0x06
+                    if (Comm.ReadByte() == 0x06)
+                    {
+                        flg_Connect = false;
+                        RecvCnt = 0;
+                        SendBlock();
+                    }
+                    continue;
+                }
+                if (flg_CommState == 4)
+                {//读频: 收齐 20 字节
+                    RecvCnt += Comm.Read(bufRecv, RecvCnt, bufRecv.Length - RecvCnt);
+                    if (RecvCnt < bufRecv.Length)
+                        continue;
+                    RecvCnt = 0;
+                    Array.Copy(bufRecv, 4, bufData, AddrH * 256 + AddrL, 16);
+                }
+                else if (Comm.ReadByte() != 0x06)
+                    continue;//写频: 等待 0x06
+
+                ProgressCount++;
+                AddrL += 16;
+                if (AddrL == 0)
+                    AddrH++;
+                if (AddrH * 256 + AddrL < bufData.Length)
+                {
+                    SendBlock();
+                    continue;
+                }
+                Comm.Write("E");
+                flg_CommCompleted = true;
+                BeginInvoke(new MethodInvoker(CommCompleted));
+            }
+        }
+
+        private void SendBlock()
+        {
+            byte[] cmd = new byte[flg_CommState == 4 ? 4 : 20];
+            cmd[0] = (byte)(flg_CommState == 4 ? 'R' : 'W');
+            cmd[1] = AddrH;
+            cmd[2] = AddrL;
+            cmd[3] = 16;
+            if (flg_CommState == 5)
+                Array.Copy(bufData, AddrH * 256 + AddrL, cmd, 4, 16);
+            Comm.Write(cmd, 0, cmd.Length);
+        }
+
+        private void CommCompleted()
+        {
+            if (flg_CommState == 4)
+            {
+                frmRead.prgRead.Value = frmRead.prgRead.Maximum;
+                ShowData();
+            }
+            else
+            {
+                frmWrite.prgWrite.Value = frmWrite.prgWrite.Maximum;
+                if (flg_CloseWrite)
+                    frmWrite.Close();
+            }
         }
     }
 }

@@ -16,7 +16,7 @@ namespace IDO211846.Tests
     {
         /// <summary>
         /// Runs open, which shows a modal dialog of main's, while a timer has step run every
-        /// 50 ms until it returns true or limitMs passes; then every form but main is closed.
+        /// 50 ms until it returns true or limitMs passes; then the forms it left are closed.
         /// Step is posted to main rather than run in the tick, as Mono holds a timer's ticks
         /// while one runs, and a step may open a nested message box that later steps close.
         /// </summary>
@@ -25,35 +25,38 @@ namespace IDO211846.Tests
             Stopwatch watch = Stopwatch.StartNew();
             Exception error = null;
             bool done = false;
+            Action check = delegate
+            {
+                try
+                {
+                    if (!done)
+                        done = step();
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                    done = true;
+                }
+            };
             using (Timer timer = new Timer { Interval = 50 })
             {
                 timer.Tick += delegate
                 {
                     if (!done && watch.ElapsedMilliseconds < limitMs)
                     {
-                        main.BeginInvoke(new Action(delegate
-                        {
-                            try
-                            {
-                                if (!done)
-                                    done = step();
-                            }
-                            catch (Exception ex)
-                            {
-                                error = ex;
-                                done = true;
-                            }
-                        }));
+                        main.BeginInvoke(check);
                         return;
                     }
-                    timer.Stop();
-                    foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                        if (form != main)
-                            form.Close();
+                    // Done or out of time: the newest form but main is closed, one a tick,
+                    // until open returns.
+                    Form last = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != main);
+                    if (last != null)
+                        last.Close();
                 };
                 timer.Start();
                 open();
             }
+            check();// the dialog may close itself before a step sees it done
             if (error != null)
                 throw new Exception("step failed", error);
             Assert.True(done, "timed out");
