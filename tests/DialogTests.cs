@@ -43,15 +43,9 @@ namespace IDO211846.Tests
                 Ui.Find<ComboBox>(main, "cboLanguage").SelectedIndex = 0;
                 main.Comm.PortName = "/dev/ttyIDO211846-none";
                 string shown = null;
-                bool clicked = false;
-                Ui.Modal(main, () => Ui.Click(main, "mnuRead"), () =>
+                Ui.Press(main, "mnuRead", () => main.frmRead, "btnRead", () =>
                 {
                     shown = Ui.CloseMessageBox() ?? shown;
-                    if (!clicked)
-                    {
-                        clicked = true;
-                        Ui.Find<Button>(main.frmRead, "btnRead").PerformClick();
-                    }
                     return main.frmRead.IsDisposed;
                 }, 10000);
                 Assert.Equal(main.CommucationError[0], shown);

@@ -18,21 +18,6 @@ namespace IDO211846.Tests
             return image;
         }
 
-        /// <summary>Clicks the dialog's button once, then waits for done.</summary>
-        static void Run(MainForm main, string menuItem, Func<Form> dialog, string button, Func<bool> done)
-        {
-            bool clicked = false;
-            Ui.Modal(main, () => Ui.Click(main, menuItem), () =>
-            {
-                if (!clicked)
-                {
-                    clicked = true;
-                    Ui.Find<Button>(dialog(), button).PerformClick();
-                }
-                return done();
-            }, 20000);
-        }
-
         [Fact]
         public void ReadingFillsTheProgramsCopyWithTheRadiosMemory()
         {
@@ -42,8 +27,8 @@ namespace IDO211846.Tests
             {
                 main.Show();
                 main.Comm.PortName = radio.Link;
-                Run(main, "mnuRead", () => main.frmRead, "btnRead",
-                    () => main.frmRead.prgRead.Value == main.frmRead.prgRead.Maximum);
+                Ui.Press(main, "mnuRead", () => main.frmRead, "btnRead",
+                    () => main.frmRead.prgRead.Value == main.frmRead.prgRead.Maximum, 20000);
                 Assert.Equal(image.Skip(0x10), main.bufData.Skip(0x10));
                 Assert.Contains("0660: " + BitConverter.ToString(image, 0x660, 16).Replace('-', ' '), Ui.Find<TextBox>(main, "txtData").Text);
             }
@@ -59,7 +44,7 @@ namespace IDO211846.Tests
                 main.Show();
                 main.Comm.PortName = radio.Link;
                 image.CopyTo(main.bufData, 0);
-                Run(main, "mnuWrite", () => main.frmWrite, "btnWrite", () => main.frmWrite.IsDisposed);
+                Ui.Press(main, "mnuWrite", () => main.frmWrite, "btnWrite", () => main.frmWrite.IsDisposed, 20000);
                 for (int i = 0; i < 50 && !File.ReadAllBytes(radio.Image).Skip(0x10).SequenceEqual(image.Skip(0x10)); i++)
                     System.Threading.Thread.Sleep(100);
                 Assert.Equal(image.Skip(0x10), File.ReadAllBytes(radio.Image).Skip(0x10));
@@ -78,11 +63,11 @@ namespace IDO211846.Tests
                 Ui.Find<ComboBox>(main, "cboLanguage").SelectedIndex = 1;
                 main.Comm.PortName = radio.Link;
                 string shown = null;
-                Run(main, "mnuRead", () => main.frmRead, "btnRead", () =>
+                Ui.Press(main, "mnuRead", () => main.frmRead, "btnRead", () =>
                 {
                     shown = Ui.CloseMessageBox() ?? shown;
                     return shown != null && !main.Comm.IsOpen;
-                });
+                }, 20000);
                 Assert.Equal(main.CommucationError[3 + 1], shown);
                 // Mono keeps SerialPort's DataReceived handlers under this key.
                 object key = typeof(SerialPort).GetField("data_received", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main.Comm);

@@ -62,6 +62,23 @@ namespace IDO211846.Tests
             Assert.True(done, "timed out");
         }
 
+        /// <summary>
+        /// Opens a dialog from main's menu, clicks the dialog's button once, then waits for done.
+        /// </summary>
+        public static void Press(MainForm main, string menuItem, Func<Form> dialog, string button, Func<bool> done, int limitMs)
+        {
+            bool clicked = false;
+            Modal(main, () => Click(main, menuItem), () =>
+            {
+                if (!clicked)
+                {
+                    clicked = true;
+                    Find<Button>(dialog(), button).PerformClick();
+                }
+                return done();
+            }, limitMs);
+        }
+
         /// <summary>Closes an open message box and gives its text, or null when none is open.</summary>
         public static string CloseMessageBox()
         {
