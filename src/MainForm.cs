@@ -68,7 +68,7 @@ namespace IDO211846
         private void cboLanguage_SelectedIndexChanged(object sender, EventArgs e)
         {
             flg_Language = (byte)cboLanguage.SelectedIndex;
-            switch ((int)flg_Language)
+            switch (flg_Language)
             {
                 case 0:// "简体中文"
                     this.Text = "对讲机写频软件";

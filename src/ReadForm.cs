@@ -22,7 +22,7 @@ namespace IDO211846
         private void ReadForm_Load(object sender, EventArgs e)
         {
             // Values other than 0, 1 and 2 keep the designer's English texts.
-            switch ((int)pParentWin.flg_Language)
+            switch (pParentWin.flg_Language)
             {
                 case 0:// "简体中文"
                     this.Text = "读频";
@@ -57,7 +57,7 @@ namespace IDO211846
                 catch (Exception)
                 {
                     // Index flg_Language picks the open-failure message for the current language.
-                    MessageBox.Show(pParentWin.CommucationError[(int)pParentWin.flg_Language]);
+                    MessageBox.Show(pParentWin.CommucationError[pParentWin.flg_Language]);
                     pParentWin.Comm.DataReceived -= pParentWin.Comm_DataReceived;
                     if (pParentWin.Comm.IsOpen)
                         pParentWin.Comm.Close();
@@ -139,7 +139,7 @@ namespace IDO211846
             {
                 pParentWin.CommTimerCount = pParentWin.CommTimerCount + 1;
                 // A ProgressCount above 102, the bar's Maximum, makes this assignment throw.
-                prgRead.Value = (int)pParentWin.ProgressCount;
+                prgRead.Value = pParentWin.ProgressCount;
                 if (pParentWin.CommTimerCount > 1000)
                 {
                     // Marks the run as finished, so later ticks take the else branch and reset the

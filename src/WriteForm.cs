@@ -23,7 +23,7 @@ namespace IDO211846
         private void WriteForm_Load(object sender, EventArgs e)
         {
             // Values other than 0, 1 and 2 keep the English texts set in the designer.
-            switch ((int)pParentWin.flg_Language)
+            switch (pParentWin.flg_Language)
             {
                 case 0:// "简体中文"
                     this.Text = "写频";
@@ -61,7 +61,7 @@ namespace IDO211846
                 {
                     // Entries 0 to 2 of CommucationError are the open-failure messages, one per
                     // language.
-                    MessageBox.Show(pParentWin.CommucationError[(int)pParentWin.flg_Language]);
+                    MessageBox.Show(pParentWin.CommucationError[pParentWin.flg_Language]);
                     pParentWin.Comm.DataReceived -= pParentWin.Comm_DataReceived;
                     if (pParentWin.Comm.IsOpen)
                         pParentWin.Comm.Close();
@@ -158,7 +158,7 @@ namespace IDO211846
                 pParentWin.CommTimerCount = pParentWin.CommTimerCount + 1;
                 // ProgressCount must stay within 0 to 102, the bar's Maximum, or setting Value
                 // throws.
-                prgWrite.Value = (int)pParentWin.ProgressCount;
+                prgWrite.Value = pParentWin.ProgressCount;
                 if (pParentWin.CommTimerCount > 1000)
                 {
                     pParentWin.flg_CommCompleted = true;
