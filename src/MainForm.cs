@@ -7,12 +7,12 @@ using System.Windows.Forms;
 
 namespace IDO211846
 {
+    /// <summary>
+    /// Main window. It owns the serial link and its state, which ReadForm and WriteForm set up
+    /// and tear down, and the program's copy of the radio's memory.
+    /// </summary>
     public partial class MainForm : Form
     {
-        /// <summary>
-        /// Main window. It owns the serial link and its state, which ReadForm and WriteForm set up
-        /// and tear down, and the program's copy of the radio's memory.
-        /// </summary>
         public byte flg_Language = 2;//0 简体中文, 1 繁体中文, 2 ENGLISH
         public string[] CommucationError = new string[] {
             "串口打开失败！", "串口打開失敗！", "The serial port cannot be opened!",

@@ -4,12 +4,12 @@ using System.Threading;
 
 namespace IDO211846
 {
+    /// <summary>
+    /// Dialog that runs the read handshake on the parent's serial port. The parent holds the
+    /// link state, and this form sets it up and tears it down.
+    /// </summary>
     public partial class ReadForm : Form
     {
-        /// <summary>
-        /// Dialog that runs the read handshake on the parent's serial port. The parent holds the
-        /// link state, and this form sets it up and tears it down.
-        /// </summary>
         MainForm pParentWin = null;//设置一个私有的Form变量来保存父窗口句柄
 
         public ReadForm(MainForm WinMain)

@@ -4,12 +4,12 @@ using System.Threading;
 
 namespace IDO211846
 {
+    /// <summary>
+    /// Dialog that runs the write handshake on the parent's serial port. All link state lives
+    /// on the parent, so this form only sets it up and tears it down.
+    /// </summary>
     public partial class WriteForm : Form
     {
-        /// <summary>
-        /// Dialog that runs the write handshake on the parent's serial port. All link state lives
-        /// on the parent, so this form only sets it up and tears it down.
-        /// </summary>
         MainForm pParentWin = null;//设置一个私有的Form变量来保存父窗口句柄
 
         public WriteForm(MainForm WinMain)
