@@ -36,7 +36,7 @@ namespace IDO211846
             this.chboxWrite.TabIndex = 38;
             this.chboxWrite.Text = "Close after completion?";
             this.chboxWrite.UseVisualStyleBackColor = true;
-            this.chboxWrite.Click += new System.EventHandler(this.chboxWrite_CheckedChanged);
+            this.chboxWrite.Click += new System.EventHandler(this.chboxWrite_Click);
             // 
             // prgWrite
             // 

@@ -137,9 +137,9 @@ namespace IDO211846
         }
 
         /// <summary>
-        /// Wired to Click, so flg_CloseWrite only changes when the user clicks the box.
+        /// flg_CloseWrite follows the box, and only changes when the user clicks it.
         /// </summary>
-        private void chboxWrite_CheckedChanged(object sender, EventArgs e)
+        private void chboxWrite_Click(object sender, EventArgs e)
         {
             if (chboxWrite.CheckState == CheckState.Checked)
                 pParentWin.flg_CloseWrite = true;
